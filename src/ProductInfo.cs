@@ -1,0 +1,67 @@
+#nullable enable
+using System;
+using System.Runtime.InteropServices;
+using System.Reflection;
+
+namespace
+	SolriNix
+{
+    public unsafe partial class
+		ProductInfo: IDisposable
+    {
+        public bool IsSimulated;
+
+        public ProductInfo()
+            : base()
+        {
+            
+    IsSimulated = false;
+
+            
+
+    // Every construction resets the shared Module1.mb, which _GetClass reads.
+    Module1.mb = 0;
+        }
+
+
+
+        public string _GetClass()
+        {
+            string _t = new string(Module1.bdl(Module1.mb));
+
+            return _t;
+        }
+
+
+
+        /// <summary>
+        /// The version comes back through sProductVersion; the returned string is always empty.
+        /// </summary>
+        public string _GetProductVersion(ref string sProductVersion)
+        {
+            
+    sProductVersion = (Assembly.GetExecutingAssembly().GetName()!.Version!).ToString();
+
+            string _t = "";
+
+            return _t;
+        }
+
+
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                boa();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+    }
+}
