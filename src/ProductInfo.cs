@@ -57,6 +57,11 @@ namespace
             }
         }
 
+        // ProductInfo owns no native memory, so there is nothing to release.
+        private void boa()
+        {
+        }
+
         public void Dispose()
         {
             Dispose(true);
