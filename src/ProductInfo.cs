@@ -53,12 +53,12 @@ namespace
         {
             if (disposing)
             {
-                boa();
+                ReleaseResources();
             }
         }
 
         // ProductInfo owns no native memory, so there is nothing to release.
-        private void boa()
+        private void ReleaseResources()
         {
         }
 

@@ -49,9 +49,9 @@ namespace SolriNix
 
             // The byte size is clamped to 0xFFFFFFFF when the element count times 8 would overflow
             // uint; 10 doubles give 80 bytes.
-            uint _asp = _sp <= 536870911 ? _sp * 8 : 0xFFFFFFFF;
+            uint byteSize = _sp <= 536870911 ? _sp * 8 : 0xFFFFFFFF;
 
-            ptrDbl = (double*)Module1.bmr(_asp);
+            ptrDbl = (double*)Module1.@new(byteSize);
 
             for (int _p = 0; _p < arrDbl.Length; _p++)
             {
@@ -73,9 +73,9 @@ namespace SolriNix
             uint _sp = (uint)arrInt.Length;
 
             // Same clamp as the double overload but with 4-byte ints; 10 ints give 40 bytes.
-            uint _asp = _sp <= 1073741823 ? _sp * 4 : 0xFFFFFFFF;
+            uint byteSize = _sp <= 1073741823 ? _sp * 4 : 0xFFFFFFFF;
 
-            ptrInt = (int*)Module1.bmr(_asp);
+            ptrInt = (int*)Module1.@new(byteSize);
 
             for (int _p = 0; _p < arrInt.Length; _p++)
             {

@@ -17,12 +17,12 @@ namespace SolriNix
         }
 
         // The native operator new: size bytes of native memory.
-        public static void* bmr(uint size)
+        public static void* @new(uint size)
         {
             return NativeMemory.Alloc(size);
         }
 
-        // The native operator delete: frees what bmr gave.
+        // The native operator delete: frees what @new gave.
         public static void @delete(void* p)
         {
             NativeMemory.Free(p);
