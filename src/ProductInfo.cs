@@ -27,9 +27,7 @@ namespace
 
         public string _GetClass()
         {
-            string _t = new string(Module1.bdl(Module1.mb));
-
-            return _t;
+            return new string(Module1.bdl(Module1.mb));
         }
 
 
@@ -40,11 +38,9 @@ namespace
         public string _GetProductVersion(ref string sProductVersion)
         {
             
-    sProductVersion = (Assembly.GetExecutingAssembly().GetName()!.Version!).ToString();
+    sProductVersion = Assembly.GetExecutingAssembly().GetName().Version!.ToString();
 
-            string _t = "";
-
-            return _t;
+            return "";
         }
 
 

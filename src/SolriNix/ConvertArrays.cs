@@ -24,12 +24,12 @@ namespace SolriNix
         {
             if (ptrDbl != null)
             {
-                Module1.@delete((void*)ptrDbl);
+                Module1.@delete(ptrDbl);
                 ptrDbl = null;
             }
             if (ptrInt != null)
             {
-                Module1.@delete((void*)ptrInt);
+                Module1.@delete(ptrInt);
                 ptrInt = null;
             }
         }
@@ -42,7 +42,7 @@ namespace SolriNix
         {
             if (ptrDbl != null)
             {
-                Module1.@delete((void*)ptrDbl);
+                Module1.@delete(ptrDbl);
             }
 
             uint _sp = (uint)arrDbl.Length;
@@ -67,7 +67,7 @@ namespace SolriNix
         {
             if (ptrInt != null)
             {
-                Module1.@delete((void*)ptrInt);
+                Module1.@delete(ptrInt);
             }
 
             uint _sp = (uint)arrInt.Length;
