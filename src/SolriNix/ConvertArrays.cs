@@ -49,7 +49,7 @@ namespace SolriNix
 
             // The byte size is clamped to 0xFFFFFFFF when the element count times 8 would overflow
             // uint; 10 doubles give 80 bytes.
-            uint byteSize = _sp <= 536870911 ? _sp * 8 : 0xFFFFFFFF;
+            uint byteSize = _sp <= uint.MaxValue / sizeof(double) ? _sp * sizeof(double) : uint.MaxValue;
 
             ptrDbl = (double*)Module1.@new(byteSize);
 
@@ -73,7 +73,7 @@ namespace SolriNix
             uint _sp = (uint)arrInt.Length;
 
             // Same clamp as the double overload but with 4-byte ints; 10 ints give 40 bytes.
-            uint byteSize = _sp <= 1073741823 ? _sp * 4 : 0xFFFFFFFF;
+            uint byteSize = _sp <= uint.MaxValue / sizeof(int) ? _sp * sizeof(int) : uint.MaxValue;
 
             ptrInt = (int*)Module1.@new(byteSize);
 
