@@ -14,13 +14,10 @@ namespace
         public ProductInfo()
             : base()
         {
-            
-    IsSimulated = false;
+            IsSimulated = false;
 
-            
-
-    // Every construction resets the shared Module1.mb, which _GetClass reads.
-    Module1.mb = 0;
+            // Every construction resets the shared Module1.mb, which _GetClass reads.
+            Module1.mb = 0;
         }
 
 
@@ -37,8 +34,7 @@ namespace
         /// </summary>
         public string _GetProductVersion(ref string sProductVersion)
         {
-            
-    sProductVersion = Assembly.GetExecutingAssembly().GetName().Version!.ToString();
+            sProductVersion = Assembly.GetExecutingAssembly().GetName().Version!.ToString();
 
             return "";
         }
